@@ -1,0 +1,263 @@
+// The host's part for scenes: scene files are not written, so this builds each scene's objects from the
+// game's scripts when it loads, with the fields a scene would set. Sprites, clips and textures are blank
+// placeholders; prefabs are the host's (Host.Prefab) for what the scripts Instantiate.
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public static class SceneBuilder
+{
+    public const int Ground = 8, Ladder = 9, CanMove = 10, CanNotMove = 11, Slot = 12;
+
+    public static void Build(Scene scene, LoadSceneMode mode)
+    {
+        var loading = Obj("Loading").AddComponent<LoadingScript>();
+        loading.slide = Obj("Slider").AddComponent<Slider>();
+        loading.loadingBg = Obj("LoadingBg", active: false);
+        Obj("Fade").AddComponent<FadeInScript>().fadeInTex = new Texture2D();
+        if (scene.buildIndex == 0) First();
+        else if (scene.name == "MainMenu") MainMenu();
+        else if (scene.name.StartsWith("Level")) Level();
+    }
+
+    public static GameObject Obj(string name, float x = 0, float y = 0, GameObject parent = null, string tag = "Untagged", int layer = 0, bool active = true, bool prefab = false)
+    {
+        var g = prefab ? Host.Prefab(name) : new GameObject(name);
+        g.tag = tag;
+        g.layer = layer;
+        if (parent != null) g.transform.parent = parent.transform;
+        g.transform.localPosition = new Vector3(x, y);
+        g.SetActive(active);
+        return g;
+    }
+
+    public static BoxCollider2D Trigger(GameObject g, float width, float height, bool isTrigger = true)
+    {
+        var c = g.AddComponent<BoxCollider2D>();
+        c.size = new Vector2(width, height);
+        c.isTrigger = isTrigger;
+        return c;
+    }
+
+    static void First()
+    {
+        Obj("GameManager").AddComponent<GameManager>();
+        var sound = Obj("BgSound").AddComponent<BgSound>();
+        sound.mainSound = Obj("MainSound", parent: sound.gameObject);
+        sound.bgDungeon = Obj("BgDungeon", parent: sound.gameObject);
+        sound.mainSound.AddComponent<AudioSource>();
+        sound.bgDungeon.AddComponent<AudioSource>();
+        Obj("First").AddComponent<FirstScript>();
+    }
+
+    static void MainMenu()
+    {
+        var menu = Obj("Menu").AddComponent<MainMenuButtonScript>();
+        menu.ControlPanel = Obj("ControlPanel");
+        menu.resetPanel = Obj("ResetPanel");
+        menu.quitPanel = Obj("QuitPanel");
+        menu.settingPannel = Obj("SettingPanel");
+        menu.zoomPanel = Obj("ZoomPanel");
+        menu.continueButton = Obj("ContinueButton");
+        var newGame = Obj("NewGame");
+        newGame.AddComponent<Animator>();
+        newGame.AddComponent<NewGameScript>();
+    }
+
+    static GameObject Effect<T>(string name, string tag = "Untagged") where T : Component, new()
+    {
+        var g = Obj(name, tag: tag, prefab: true);
+        g.AddComponent<T>();
+        return g;
+    }
+
+    static GameObject Box(string name, float x, float y, bool prefab = false)
+    {
+        var box = Obj(name, x, y, tag: "Box", layer: CanMove, prefab: prefab);
+        Trigger(box, 1, 1, false);
+        box.AddComponent<Rigidbody2D>();
+        box.AddComponent<SpriteRenderer>();
+        return box;
+    }
+
+    static GameObject LadderAt(string name, float x, float y, bool prefab = false)
+    {
+        var ladder = Obj(name, x, y, tag: "Ladder", layer: Ladder, prefab: prefab);
+        Trigger(ladder, 1, 4);
+        return ladder;
+    }
+
+    static void EmptySlot(string name, float x)
+    {
+        var slot = Obj(name, x, 0.5f, tag: "Empty", layer: Slot);
+        Trigger(slot, 0.2f, 0.2f);
+        slot.AddComponent<SpriteRenderer>();
+        slot.AddComponent<Animation>();
+    }
+
+    static T Pickup<T>(string name, float x) where T : MonoBehaviour, new()
+    {
+        var g = Obj(name, x, 0.5f);
+        g.AddComponent<CircleCollider2D>().isTrigger = true;
+        g.AddComponent<AudioSource>();
+        return g.AddComponent<T>();
+    }
+
+    static GameObject Option(string name, GameObject panel)
+    {
+        var option = Obj(name, parent: panel);
+        option.AddComponent<Image>();
+        Obj("Label", parent: option).AddComponent<Text>();
+        return option;
+    }
+
+    // One small level holding each gameplay object once. Ground tops are at y 0 (x -12..12) and -3
+    // (x 12..22); the player starts at x 0, the pickups and the exit lie to the left, the box, slots,
+    // ladder, ledge and fireball box to the right.
+    static void Level()
+    {
+        var smoke = Effect<DestroySmokeScript>("Smoke", "Smoke");
+        var col = Effect<DestroyColScript>("Col");
+        var fireball = Obj("Fireball", tag: "Fireball", prefab: true);
+        fireball.AddComponent<CircleCollider2D>().isTrigger = true;
+        var flight = fireball.AddComponent<FireballRightScript>();
+        flight.fireballCol = Effect<DestroyFireballScript>("FireballCol");
+        flight.moveSpeed = 5;
+
+        Trigger(Obj("Ground", 0, -0.5f, tag: "Ground", layer: Ground), 24, 1, false);
+        Trigger(Obj("LowGround", 17, -3.5f, tag: "Ground", layer: Ground), 10, 1, false);
+        Trigger(Obj("LeftWall", -12.5f, 2, tag: "Wall", layer: CanNotMove), 1, 6, false);
+        Trigger(Obj("Cliff", 11, -2, tag: "Wall", layer: CanNotMove), 2, 2, false);
+        Trigger(Obj("RightWall", 22.5f, -1, tag: "Wall", layer: CanNotMove), 1, 6, false);
+        Box("Box", 3, 0.5f);
+        EmptySlot("BoxSlot", 3);
+        EmptySlot("FreeSlot", 6);
+        LadderAt("Ladder", 9, 2);
+        EmptySlot("LadderSlot", 9);
+
+        var player = Obj("Player", 0, 0.5f, tag: "Player");
+        player.AddComponent<Rigidbody2D>();
+        player.AddComponent<CircleCollider2D>();
+        player.AddComponent<SpriteRenderer>();
+        player.AddComponent<Animator>();
+        player.AddComponent<AudioSource>();
+        var move = player.AddComponent<PlayerMovementScript>();
+        move.moveSpeed = 3;
+        move.climbSpeed = 2;
+        move.groundCheck = Obj("GroundCheck", 0, -0.5f, player).transform;
+        move.ladderCheck = Obj("LadderCheck", parent: player).transform;
+        move.moveCheck = Obj("MoveCheck", 0.6f, 0, player).transform;
+        move.whatIsGround = 1 << Ground | 1 << CanMove;
+        move.whatIsLadder = 1 << Ladder;
+        move.whatCanMove = 1 << CanMove | 1 << Ladder;
+        move.whatCanNotMove = 1 << CanNotMove;
+        move.boxIcon = Obj("BoxIcon", 0, 1, player, active: false);
+        move.ladderIcon = Obj("LadderIcon", 0, 1, player, active: false);
+        move.hammerSound = new AudioClip();
+        move.completeBox = new AudioClip();
+        var hammer = Obj("Hammer", 0.6f, 0, player, "Hammer", active: false);
+        Trigger(hammer, 0.4f, 0.4f);
+        hammer.AddComponent<HammerScript>().smoke = smoke;
+        var build = hammer.AddComponent<HammerScript2>();
+        build.box = Box("BoxPrefab", 0, 0, true);
+        build.Ladder = LadderAt("LadderPrefab", 0, 0, true);
+        var check = Obj("EmptyCheck", 0.8f, 0, player);
+        Trigger(check, 0.6f, 0.6f);
+        var empty = check.AddComponent<EmptyCheckScript>();
+        empty.boxSelect = new Sprite();
+        empty.emptySelect = new Sprite();
+
+        var coinUi = Obj("CoinUi", 0, 10);
+        coinUi.AddComponent<Animator>();
+        var heartUi = Obj("HeartUi", 2, 10);
+        heartUi.AddComponent<Animator>();
+        var keyImage = Obj("KeyImage", 4, 10, active: false);
+        foreach (var text in new[] { Obj("CoinText"), Obj("HeartText"), Obj("StageText") })
+            text.AddComponent<Text>();
+        GameObject.Find("CoinText").AddComponent<CoinTextScript>();
+        GameObject.Find("HeartText").AddComponent<HeartTextScript>();
+        GameObject.Find("StageText").AddComponent<StageTextScript>();
+
+        var heart = Pickup<HeartScript>("Heart", -2);
+        heart.heartPoint = heartUi.transform;
+        heart.col = col;
+        heart.heartUi = heartUi;
+        var coin = Pickup<CoinScript>("Coin", -4);
+        coin.coinPoint = coinUi.transform;
+        coin.col = col;
+        coin.coinUi = coinUi;
+        var key = Pickup<KeyScript>("Key", -6);
+        key.keyPoint = keyImage.transform;
+        key.col = col;
+        key.keyImage = keyImage;
+
+        var clearBox = Obj("ClearBox");
+        clearBox.AddComponent<Animator>();
+        clearBox.AddComponent<ClearStageScript>();
+        var exit = Obj("Exit", -9, 1, tag: "Exit");
+        Trigger(exit, 1, 2);
+        exit.AddComponent<AudioSource>();
+        exit.AddComponent<Animator>();
+        var exitScript = exit.AddComponent<ExitScript>();
+        exitScript.clearBox = clearBox;
+        exitScript.smoke = smoke;
+
+        var fireBox = Obj("FireballBox", 20, -2.5f);
+        fireBox.AddComponent<Animator>();
+        fireBox.AddComponent<AudioSource>();
+        var fire = fireBox.AddComponent<FireballBoxScript>();
+        fire.delay = 1;
+        fire.waitTime = 3;
+        fire.point = Obj("FirePoint", -1, 0, fireBox).transform;
+        fire.fireball = fireball;
+        fire.spark = Effect<DestroySparkScript>("Spark");
+
+        var menu = Obj("Menu").AddComponent<InGameMenuScript>();
+        menu.pauseButton = Obj("PausePanel");
+        menu.contolerPanel = Obj("ControlPanel");
+        menu.settingPanel = Obj("SettingPanel");
+        menu.zoomPanel = Obj("ZoomPanel");
+        menu.controlOption = Obj("ControlOption");
+        menu.control01 = Obj("Layout1", parent: menu.contolerPanel);
+        menu.control02 = Obj("Layout2", parent: menu.contolerPanel);
+        menu.control03 = Obj("Layout3", parent: menu.contolerPanel);
+        menu.control04 = Obj("Layout4", parent: menu.contolerPanel);
+        var options = menu.controlOption.AddComponent<ControllerOptionScript>();
+        options.control01 = Option("Option1", menu.controlOption);
+        options.control02 = Option("Option2", menu.controlOption);
+        options.control03 = Option("Option3", menu.controlOption);
+        options.control04 = Option("Option4", menu.controlOption);
+        options.selected01 = options.selected02 = options.selected03 = options.selected04 = new Sprite();
+        options.unselected01 = options.unselected02 = options.unselected03 = options.unselected04 = new Sprite();
+
+        var camera = Obj("Camera", 0, 5, tag: "MainCamera");
+        camera.AddComponent<Camera>().orthographicSize = 8;
+        var follow = camera.AddComponent<CameraControlScript>();
+        follow.player = player.transform;
+        follow.margin = new Vector2(2, 2);
+        follow.smoothing = new Vector2(5, 5);
+        follow.border = Trigger(Obj("Border", 5, 5), 80, 40);
+        var zoom = camera.AddComponent<CameraSelectScript>();
+        zoom.zoom1 = Obj("Zoom1", parent: menu.zoomPanel).AddComponent<Image>();
+        zoom.zoom2 = Obj("Zoom2", parent: menu.zoomPanel).AddComponent<Image>();
+        zoom.zoom3 = Obj("Zoom3", parent: menu.zoomPanel).AddComponent<Image>();
+        zoom.zoomSelect = new Sprite();
+        zoom.zoomEmpty = new Sprite();
+
+        var controls = Obj("Controls");
+        controls.AddComponent<AudioSource>();
+        controls.AddComponent<ControlButtonScript>();
+
+        var manager = Obj("LevelManager");
+        manager.AddComponent<AudioSource>();
+        manager.AddComponent<GameOverReset>();
+        var level = manager.AddComponent<LevelManager>();
+        level.respawnPoint = Obj("RespawnPoint", 0, 0.5f);
+        level.deathParticle = Effect<DestroyParticleScript>("DeathParticle");
+        level.deathParticle.AddComponent<ParticleSystem>();
+        level.smoke = smoke;
+        level.gameOver = Obj("GameOverPanel");
+        level.heartMinus = Effect<DestroyHeartMinus>("HeartMinus");
+        level.gameOverSound = new AudioClip();
+    }
+}
