@@ -35,7 +35,7 @@ namespace UnityEngine.SceneManagement
 
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {
-            int i = Array.FindIndex(names, n => string.Equals(n, sceneName, StringComparison.OrdinalIgnoreCase));
+            int i = Index(sceneName);
             if (i < 0)
             {
                 Host.Error(new ArgumentException($"Scene '{sceneName}' is not in the build list"));
@@ -47,6 +47,8 @@ namespace UnityEngine.SceneManagement
         }
 
         public static void LoadScene(int sceneBuildIndex) => Load(sceneBuildIndex);
+        public static void LoadScene(string sceneName) => Load(Index(sceneName));
+        static int Index(string name) => Array.FindIndex(names, n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase));
 
         internal static void Load(int i)
         {
