@@ -32,13 +32,11 @@ public class BgSound : MonoBehaviour {
 
     private void Update()
     {
-        // Build indices 0 to 5 use the main music; higher indices turn it off.
+        // Build indices 0 to 5 (menus) use the main music; higher indices (levels) the dungeon music.
         sceneIndex = SceneManager.GetActiveScene().buildIndex;
 
         if(sceneIndex <= 5)
         {
-            // bgDungeon is only switched off here; nothing in this class turns it on for higher
-            // scenes.
             bgDungeon.SetActive(false);
             mainSound.SetActive(true);
         }
@@ -46,6 +44,7 @@ public class BgSound : MonoBehaviour {
         if(sceneIndex > 5)
         {
             mainSound.SetActive(false);
+            bgDungeon.SetActive(true);
         }
     }
 }
