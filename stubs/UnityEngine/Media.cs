@@ -22,12 +22,11 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public bool isPlaying;
-        /// <summary>How often Play or PlayOneShot was called, and the last one-shot clip (for the host).</summary>
+        /// <summary>How often Play or PlayOneShot was called (for the host).</summary>
         public int plays;
-        public AudioClip lastClip;
         public void Play() { isPlaying = true; plays++; }
         public void Stop() => isPlaying = false;
-        public void PlayOneShot(AudioClip clip, float volumeScale = 1) { lastClip = clip; plays++; }
+        public void PlayOneShot(AudioClip clip, float volumeScale = 1) => plays++;
     }
 
     public class Animation : Behaviour
