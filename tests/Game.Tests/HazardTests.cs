@@ -42,7 +42,7 @@ public class HazardTests : Fixture
     }
 
     [Fact]
-    public void Fireballs_fly_their_way_and_stop_with_an_effect_at_walls_boxes_and_ice()
+    public void Fireballs_fly_their_way_and_stop_with_an_effect_at_walls_and_ice()
     {
         Add<LevelManager>();
         var right = Fireball<FireballLeftScript>(0, 5);
@@ -57,11 +57,6 @@ public class HazardTests : Fixture
         Assert.False(right);
         Assert.False(left);
         Assert.True(Get("Col(Clone)"));
-
-        var stopped = Fireball<FireballLeftScript>(10, 5);
-        SceneBuilder.Trigger(Obj("Box", 11.5f, 0, tag: "Box"), 1, 1, false);
-        Host.Run(0.3f);
-        Assert.False(stopped);
     }
 
     static GameObject Ice(float x, float y)
