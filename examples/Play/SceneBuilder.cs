@@ -17,7 +17,9 @@ public static class SceneBuilder
         Obj("Fade").AddComponent<FadeInScript>().fadeInTex = new Texture2D();
         if (scene.buildIndex == 0) First();
         else if (scene.name == "MainMenu") MainMenu();
-        else if (scene.name.StartsWith("Level")) Level();
+        else if (scene.name == "WorldsSelect") WorldsSelect();
+        else if (scene.name.StartsWith("Worlds")) LevelList(scene.name[^1] - '1');
+        else Level(scene.name);
     }
 
     public static GameObject Obj(string name, float x = 0, float y = 0, GameObject parent = null, string tag = "Untagged", int layer = 0, bool active = true, bool prefab = false)
@@ -64,6 +66,45 @@ public static class SceneBuilder
         newGame.AddComponent<NewGameScript>();
     }
 
+    static void Back()
+    {
+        Obj("Back").AddComponent<BackButtonWorld>().tutorialButton = Obj("TutorialButton");
+    }
+
+    static void WorldsSelect()
+    {
+        for (int i = 0; i < 4; i++)
+        {
+            var button = Obj("World" + (i + 1));
+            button.AddComponent<Image>();
+            var world = button.AddComponent<WorldStarsScript>();
+            world.worlds = i;
+            world.unlocked = new Sprite();
+            world.Star1 = Obj("Star1", parent: button);
+            world.Star2 = Obj("Star2", parent: button);
+            world.Star3 = Obj("Star3", parent: button);
+        }
+        Back();
+        Obj("Cheat").AddComponent<CheatButtonScript>();
+    }
+
+    static void LevelList(int world)
+    {
+        for (int i = 0; i < 15; i++)
+        {
+            var button = Obj("Level" + (i + 1));
+            button.AddComponent<Image>();
+            Obj("Number", parent: button).AddComponent<Text>();
+            var level = button.AddComponent<LevelStarsScript>();
+            level.world = world;
+            level.level = i;
+            level.oneStars = new Sprite();
+            level.twoStars = new Sprite();
+            level.threeStars = new Sprite();
+        }
+        Back();
+    }
+
     static GameObject Effect<T>(string name, string tag = "Untagged") where T : Component, new()
     {
         var g = Obj(name, tag: tag, prefab: true);
@@ -85,6 +126,14 @@ public static class SceneBuilder
         var ladder = Obj(name, x, y, tag: "Ladder", layer: Ladder, prefab: prefab);
         Trigger(ladder, 1, 4);
         return ladder;
+    }
+
+    static GameObject Ice(string name, float x, float y, float height, bool prefab = false)
+    {
+        var ice = Obj(name, x, y, tag: "Ice", prefab: prefab);
+        Trigger(ice, 1, height);
+        ice.AddComponent<Rigidbody2D>().isKinematic = true;
+        return ice;
     }
 
     static void EmptySlot(string name, float x)
@@ -112,9 +161,10 @@ public static class SceneBuilder
     }
 
     // One small level holding each gameplay object once. Ground tops are at y 0 (x -12..12) and -3
-    // (x 12..22); the player starts at x 0, the pickups and the exit lie to the left, the box, slots,
-    // ladder, ledge and fireball box to the right.
-    static void Level()
+    // (x 12..42); the player starts at x 0, the pickups and the exit lie to the left, the box, slots,
+    // ladder and ledge to the right, and below the ledge the hazards: two fireball boxes, an ice
+    // block, hanging ice over a box, and a fish. The tutorial and level 1.1 add their prompts.
+    static void Level(string name)
     {
         var smoke = Effect<DestroySmokeScript>("Smoke", "Smoke");
         var col = Effect<DestroyColScript>("Col");
@@ -125,10 +175,10 @@ public static class SceneBuilder
         flight.moveSpeed = 5;
 
         Trigger(Obj("Ground", 0, -0.5f, tag: "Ground", layer: Ground), 24, 1, false);
-        Trigger(Obj("LowGround", 17, -3.5f, tag: "Ground", layer: Ground), 10, 1, false);
+        Trigger(Obj("LowGround", 27, -3.5f, tag: "Ground", layer: Ground), 30, 1, false);
         Trigger(Obj("LeftWall", -12.5f, 2, tag: "Wall", layer: CanNotMove), 1, 6, false);
         Trigger(Obj("Cliff", 11, -2, tag: "Wall", layer: CanNotMove), 2, 2, false);
-        Trigger(Obj("RightWall", 22.5f, -1, tag: "Wall", layer: CanNotMove), 1, 6, false);
+        Trigger(Obj("RightWall", 42.5f, -1, tag: "Wall", layer: CanNotMove), 1, 6, false);
         Box("Box", 3, 0.5f);
         EmptySlot("BoxSlot", 3);
         EmptySlot("FreeSlot", 6);
@@ -137,7 +187,8 @@ public static class SceneBuilder
 
         var player = Obj("Player", 0, 0.5f, tag: "Player");
         player.AddComponent<Rigidbody2D>();
-        player.AddComponent<CircleCollider2D>();
+        var body = player.AddComponent<CircleCollider2D>();
+        (body.radius, body.offset) = (0.125f, new Vector2(0, -0.375f));
         player.AddComponent<SpriteRenderer>();
         player.AddComponent<Animator>();
         player.AddComponent<AudioSource>();
@@ -212,21 +263,60 @@ public static class SceneBuilder
         fire.fireball = fireball;
         fire.spark = Effect<DestroySparkScript>("Spark");
 
-        var menu = Obj("Menu").AddComponent<InGameMenuScript>();
+        var fireBox2 = Obj("FireBallBox2", 22, -2.5f);
+        fireBox2.AddComponent<Animator>();
+        fireBox2.AddComponent<AudioSource>();
+        var fire2 = fireBox2.AddComponent<FireBallBoxScript2>();
+        fire2.delay = 2;
+        fire2.waitTime = 3;
+        fire2.point = Obj("FirePoint2", 1, 0, fireBox2).transform;
+        fire2.fireball = Obj("FireballLeft", tag: "Fireball", prefab: true);
+        fire2.fireball.AddComponent<CircleCollider2D>().isTrigger = true;
+        var flight2 = fire2.fireball.AddComponent<FireballLeftScript>();
+        flight2.fireballCol = flight.fireballCol;
+        flight2.moveSpeed = 5;
+        fire2.spark = fire.spark;
+
+        var iceBreak = Effect<DestroyParticleScript>("IceBreak").AddComponent<ParticleSystem>();
+        var iceBlock = Ice("IceBlock", 0, 0, 2.8f, true);
+        iceBlock.AddComponent<IceBlockScript>().iceBreak = iceBreak;
+        var icePoint = Obj("IcePoint", 27, -1.5f);
+        Trigger(icePoint, 1, 1);
+        icePoint.AddComponent<IcePointScript>().iceBlock = iceBlock;
+        Object.Instantiate(iceBlock, icePoint.transform.position, Quaternion.identity);
+        Trigger(Obj("IceFloor", 27, -3.5f, tag: "Wall", layer: Ground), 2, 1, false);
+        var hanging = Ice("HangingIce", 32, 0, 1);
+        Trigger(Obj("IceTrigger", -2, -2.5f, hanging), 1, 1).gameObject.AddComponent<IceBlock2Script>();
+        var iceBox = Box("IceBox", 32, -2.5f);
+        iceBox.AddComponent<Animator>();
+        var breaker = Obj("Break", 0, 0.5f, iceBox);
+        Trigger(breaker, 1, 0.2f);
+        breaker.AddComponent<IceDestroyScript>().box = iceBox;
+
+        var fish = Obj("Fish", 38, -1).AddComponent<FishScript>();
+        fish.check = Obj("FishCheck", 1, 0, fish.gameObject).transform;
+        fish.whatIsWall = 1 << CanNotMove;
+        fish.moveSpeed = 2;
+        fish.moveRight = true;
+        Trigger(Obj("FishWall", 34, -1, tag: "Wall", layer: CanNotMove), 1, 1, false);
+
+        // The tutorial's menu is TutorialButtonScript, with the same panels but no control panel field.
+        dynamic menu = name == "TutorialLevel" ? Obj("Menu").AddComponent<TutorialButtonScript>() : Obj("Menu").AddComponent<InGameMenuScript>();
+        GameObject controlPanel = Obj("ControlPanel"), controlOption = Obj("ControlOption"), zoomPanel = Obj("ZoomPanel");
+        if (menu is InGameMenuScript) menu.contolerPanel = controlPanel;
         menu.pauseButton = Obj("PausePanel");
-        menu.contolerPanel = Obj("ControlPanel");
         menu.settingPanel = Obj("SettingPanel");
-        menu.zoomPanel = Obj("ZoomPanel");
-        menu.controlOption = Obj("ControlOption");
-        menu.control01 = Obj("Layout1", parent: menu.contolerPanel);
-        menu.control02 = Obj("Layout2", parent: menu.contolerPanel);
-        menu.control03 = Obj("Layout3", parent: menu.contolerPanel);
-        menu.control04 = Obj("Layout4", parent: menu.contolerPanel);
-        var options = menu.controlOption.AddComponent<ControllerOptionScript>();
-        options.control01 = Option("Option1", menu.controlOption);
-        options.control02 = Option("Option2", menu.controlOption);
-        options.control03 = Option("Option3", menu.controlOption);
-        options.control04 = Option("Option4", menu.controlOption);
+        menu.zoomPanel = zoomPanel;
+        menu.controlOption = controlOption;
+        menu.control01 = Obj("Layout1", parent: controlPanel);
+        menu.control02 = Obj("Layout2", parent: controlPanel);
+        menu.control03 = Obj("Layout3", parent: controlPanel);
+        menu.control04 = Obj("Layout4", parent: controlPanel);
+        var options = controlOption.AddComponent<ControllerOptionScript>();
+        options.control01 = Option("Option1", controlOption);
+        options.control02 = Option("Option2", controlOption);
+        options.control03 = Option("Option3", controlOption);
+        options.control04 = Option("Option4", controlOption);
         options.selected01 = options.selected02 = options.selected03 = options.selected04 = new Sprite();
         options.unselected01 = options.unselected02 = options.unselected03 = options.unselected04 = new Sprite();
 
@@ -238,9 +328,9 @@ public static class SceneBuilder
         follow.smoothing = new Vector2(5, 5);
         follow.border = Trigger(Obj("Border", 5, 5), 80, 40);
         var zoom = camera.AddComponent<CameraSelectScript>();
-        zoom.zoom1 = Obj("Zoom1", parent: menu.zoomPanel).AddComponent<Image>();
-        zoom.zoom2 = Obj("Zoom2", parent: menu.zoomPanel).AddComponent<Image>();
-        zoom.zoom3 = Obj("Zoom3", parent: menu.zoomPanel).AddComponent<Image>();
+        zoom.zoom1 = Obj("Zoom1", parent: zoomPanel).AddComponent<Image>();
+        zoom.zoom2 = Obj("Zoom2", parent: zoomPanel).AddComponent<Image>();
+        zoom.zoom3 = Obj("Zoom3", parent: zoomPanel).AddComponent<Image>();
         zoom.zoomSelect = new Sprite();
         zoom.zoomEmpty = new Sprite();
 
@@ -259,5 +349,27 @@ public static class SceneBuilder
         level.gameOver = Obj("GameOverPanel");
         level.heartMinus = Effect<DestroyHeartMinus>("HeartMinus");
         level.gameOverSound = new AudioClip();
+
+        if (name == "Level1.1") Obj("Help").AddComponent<Tutoriallv11>().panel = Obj("HelpPanel", active: false);
+        if (name == "TutorialLevel") Tutorial();
+    }
+
+    // The tutorial's prompts; its triggers lie where the hammer meets the box, the free slot and the ladder.
+    static void Tutorial()
+    {
+        var tutorial = Obj("Tutorial").AddComponent<TutorialScript>();
+        tutorial.tutorialPanel = Obj("TutorialPanel", active: false);
+        tutorial.tutorial0 = Obj("Tutorial0", active: false);
+        tutorial.tutorial1 = Obj("Tutorial1", active: false);
+        tutorial.tutorial2 = Obj("Tutorial2", active: false);
+        tutorial.tutorial3 = Obj("Tutorial3", active: false);
+        tutorial.okButton = Obj("Ok", active: false);
+        tutorial.Count = Obj("Count", active: false);
+        tutorial.Count.AddComponent<countScript>();
+        tutorial.tutorialArrow = Obj("Arrow", active: false);
+        tutorial.trigger1 = GameObject.Find("BoxSlot");
+        Trigger(Obj("Trigger2", 3, 0.5f), 1, 1).gameObject.AddComponent<Trigger2Script>();
+        Trigger(Obj("Trigger3", 6, 0.5f), 1, 1).gameObject.AddComponent<Trigger3Script>();
+        Trigger(Obj("Trigger4", 9, 0.5f), 1, 1).gameObject.AddComponent<Trigger4Script>();
     }
 }

@@ -57,4 +57,16 @@ public abstract class Fixture : System.IDisposable
     }
 
     protected static bool Shown(string name) => Get(name) is GameObject g && g.activeInHierarchy;
+
+    /// <summary>The hammer animation: its make event, the hammer out for a few frames, its sound events.</summary>
+    protected static void Hammer()
+    {
+        Press("Controls", "HammerButton");
+        Press("Player", "Hammering", 3);
+        Get("Hammer").SetActive(true);
+        Host.Run(0.05f);
+        Press("Player", "Hammering", 1);
+        Press("Player", "Hammering", 2);
+        Get("Hammer").SetActive(false);
+    }
 }

@@ -69,18 +69,7 @@ public class MenuTests : Fixture
         Assert.Contains("\"lastLevel\":7", File.ReadAllText(SaveFile));
     }
 
-    static WorldStarsScript World(int index)
-    {
-        var button = Obj("World" + index);
-        button.AddComponent<Image>();
-        var world = button.AddComponent<WorldStarsScript>();
-        world.worlds = index;
-        world.unlocked = new Sprite();
-        world.Star1 = Obj("Star1", parent: button);
-        world.Star2 = Obj("Star2", parent: button);
-        world.Star3 = Obj("Star3", parent: button);
-        return world;
-    }
+    static WorldStarsScript World(int number) => Get("World" + number).GetComponent<WorldStarsScript>();
 
     static int Stars(WorldStarsScript w) => (w.Star1.activeSelf ? 1 : 0) + (w.Star2.activeSelf ? 1 : 0) + (w.Star3.activeSelf ? 1 : 0);
 
@@ -90,8 +79,8 @@ public class MenuTests : Fixture
         var manager = Load("WorldsSelect");
         manager.lastWorld = 2;
         manager.totalWorldsCoin = new[] { 21, 41, 75, 0, 0, 0 };
-        var worlds = new[] { World(0), World(1), World(2), World(3) };
         Host.Frame();
+        var worlds = new[] { World(1), World(2), World(3), World(4) };
         Assert.Equal(new[] { 1, 2, 3, 0 }, System.Array.ConvertAll(worlds, Stars));
         Assert.All(worlds[..3], w => Assert.Same(w.unlocked, w.GetComponent<Image>().sprite));
         Assert.Null(worlds[3].GetComponent<Image>().sprite);
@@ -99,18 +88,18 @@ public class MenuTests : Fixture
         Settle();
         Assert.Equal("WorldsSelect", Scene);
 
-        worlds[1].WorldSelect();
+        World(2).WorldSelect();
         Settle();
         Assert.Equal("TutorialLevel", Scene);
 
         Load("WorldsSelect");
         (manager.newGame, manager.lastWorld, manager.lastLevel) = (1, 1, 4);
         manager.compleatedWorld[0] = true;
-        World(1).WorldSelect();
+        World(2).WorldSelect();
         Settle();
         Assert.Equal("Level2.5", Scene);
         Load("WorldsSelect");
-        World(0).WorldSelect();
+        World(1).WorldSelect();
         Settle();
         Assert.Equal("Worlds1", Scene);
     }
@@ -119,22 +108,16 @@ public class MenuTests : Fixture
     public void Back_goes_up_a_level_and_the_tutorial_button_shows_once_a_game_began()
     {
         var manager = Load("WorldsSelect");
-        var back = Add<BackButtonWorld>();
-        back.tutorialButton = Obj("TutorialButton");
-        Host.Frame();
-        Assert.False(back.tutorialButton.activeSelf);
+        Assert.False(Shown("TutorialButton"));
         manager.newGame = 1;
         Host.Frame();
-        Assert.True(back.tutorialButton.activeSelf);
-        back.BackButton();
+        Assert.True(Shown("TutorialButton"));
+        Press("Back", "BackButton");
         Settle();
         Assert.Equal("MainMenu", Scene);
 
         Load("Worlds1");
-        back = Add<BackButtonWorld>();
-        back.tutorialButton = Obj("TutorialButton");
-        Host.Frame();
-        back.BackButton();
+        Press("Back", "BackButton");
         Settle();
         Assert.Equal("WorldsSelect", Scene);
     }
@@ -143,7 +126,7 @@ public class MenuTests : Fixture
     public void The_cheat_marks_the_first_three_worlds_done_and_reloads()
     {
         var manager = Load("WorldsSelect");
-        var cheat = Add<CheatButtonScript>();
+        var cheat = Find<CheatButtonScript>();
         cheat.Clicked();
         Settle();
         Assert.Equal(new[] { true, true, true, false }, manager.compleatedWorld[..4]);
@@ -159,28 +142,23 @@ public class MenuTests : Fixture
     [InlineData(5, 3)]
     public void A_level_button_shows_its_number_and_stars_and_loads_its_level(int coins, int stars)
     {
-        var manager = Load("Worlds1");
-        manager.totalLevelCoins[0].levelCoins[2] = coins;
-        var button = Obj("Level3");
-        var image = button.AddComponent<Image>();
-        Obj("Number", parent: button).AddComponent<Text>();
-        var level = button.AddComponent<LevelStarsScript>();
-        level.level = 2;
-        var sprites = new[] { null, level.oneStars = new Sprite(), level.twoStars = new Sprite(), level.threeStars = new Sprite() };
+        var manager = Load("Worlds2");
+        manager.totalLevelCoins[1].levelCoins[2] = coins;
         Host.Frame();
-        Assert.Equal("3", button.GetComponentInChildren<Text>().text);
-        Assert.Same(sprites[stars], image.sprite);
+        var level = Get("Level3").GetComponent<LevelStarsScript>();
+        Assert.Equal("3", level.GetComponentInChildren<Text>().text);
+        Assert.Same(new[] { null, level.oneStars, level.twoStars, level.threeStars }[stars], level.GetComponent<Image>().sprite);
 
         level.LevelSelect();
         Settle();
-        Assert.Equal("Level1.3", Scene);
-        Assert.Equal((0, 2), (manager.currentWorld, manager.currentLevel));
+        Assert.Equal("Level2.3", Scene);
+        Assert.Equal((1, 2), (manager.currentWorld, manager.currentLevel));
     }
 
     [Fact]
     public void Each_control_layout_shows_only_its_own_label_and_sprite()
     {
-        var manager = Load("Level1.1");
+        var manager = Load("Level1.2");
         Get("ControlOption").SetActive(true);
         Host.Frame();
         Assert.Equal(1, manager.controlHud);
@@ -202,7 +180,7 @@ public class MenuTests : Fixture
     [Fact]
     public void Zoom_levels_set_the_camera_size_and_their_images()
     {
-        var manager = Load("Level1.1");
+        var manager = Load("Level1.2");
         Assert.Equal(1, manager.cameraHud);
         var zoom = Find<CameraSelectScript>();
         var sizes = new[] { 16f, 12f, 8f };
@@ -220,7 +198,7 @@ public class MenuTests : Fixture
     [Fact]
     public void The_camera_follows_past_the_margin_smoothed_and_stays_inside_the_border()
     {
-        Load("Level1.1");
+        Load("Level1.2");
         var camera = Find<Camera>().transform;
         Host.Run(0.5f);
         float x = camera.position.x;

@@ -7,7 +7,7 @@ public class PlayerTests : Fixture
     [Fact]
     public void A_held_button_turns_at_once_and_walks_after_a_short_hold()
     {
-        Load("Level1.1");
+        Load("Level1.2");
         Press("Controls", "LeftButton");
         Host.Frame();
         Assert.Equal(-1, Player.transform.localScale.x);
@@ -25,7 +25,7 @@ public class PlayerTests : Fixture
     [Fact]
     public void On_a_ladder_up_climbs_with_gravity_off()
     {
-        Load("Level1.1");
+        Load("Level1.2");
         Place(Player, 9, 0.5f);
         Press("Controls", "UpButton");
         Host.Run(0.5f);
@@ -43,7 +43,7 @@ public class PlayerTests : Fixture
     [Fact]
     public void Off_a_ledge_the_player_drops_at_four_units_and_the_drop_sound_plays_once_a_fall()
     {
-        Load("Level1.1");
+        Load("Level1.2");
         var sound = Player.GetComponent<AudioSource>();
         Place(Player, 12.6f, 0.5f);
         Assert.True(Player.onDrop);
