@@ -187,6 +187,7 @@ public static class SceneBuilder
 
         var player = Obj("Player", 0, 0.5f, tag: "Player");
         player.AddComponent<Rigidbody2D>();
+        // The player's collider is a small circle at its feet, so it leaves a ledge where its ground check does.
         var body = player.AddComponent<CircleCollider2D>();
         (body.radius, body.offset) = (0.125f, new Vector2(0, -0.375f));
         player.AddComponent<SpriteRenderer>();
@@ -267,7 +268,7 @@ public static class SceneBuilder
         fireBox2.AddComponent<Animator>();
         fireBox2.AddComponent<AudioSource>();
         var fire2 = fireBox2.AddComponent<FireBallBoxScript2>();
-        fire2.delay = 2;
+        fire2.delay = 1;
         fire2.waitTime = 3;
         fire2.point = Obj("FirePoint2", 1, 0, fireBox2).transform;
         fire2.fireball = Obj("FireballLeft", tag: "Fireball", prefab: true);

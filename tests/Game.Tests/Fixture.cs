@@ -26,8 +26,7 @@ public abstract class Fixture : System.IDisposable
         Directory.Delete(dir, true);
     }
 
-    protected static GameObject Obj(string name, float x = 0, float y = 0, GameObject parent = null, string tag = "Untagged", int layer = 0) =>
-        SceneBuilder.Obj(name, x, y, parent, tag, layer);
+    protected static GameObject Obj(string name) => SceneBuilder.Obj(name);
 
     protected static T Add<T>(string name = null) where T : Component, new() => Obj(name ?? typeof(T).Name).AddComponent<T>();
     protected static T Find<T>() where T : Object => Object.FindObjectOfType<T>();

@@ -45,7 +45,10 @@ public class PlayerTests : Fixture
     {
         Load("Level1.2");
         var sound = Player.GetComponent<AudioSource>();
-        Place(Player, 12.6f, 0.5f);
+        Place(Player, 11.5f, 0.5f);
+        Press("Controls", "RightButton");
+        Host.Run(0.5f);
+        Assert.InRange(Player.transform.position.x, 12.2f, 12.3f);
         Assert.True(Player.onDrop);
         Assert.Equal(-4, Player.GetComponent<Rigidbody2D>().velocity.y);
         Press("Player", "DropSound", 1);
