@@ -136,6 +136,24 @@ public static class SceneBuilder
         return ice;
     }
 
+    // A fireball box on the lower ground, either box script, firing a fireball prefab with either flight
+    // script; the two pairs share their field names but no type.
+    static void FireballBox<TBox, TFlight>(string name, float x, float pointX, string fireballName, GameObject col, GameObject spark)
+        where TBox : MonoBehaviour, new() where TFlight : MonoBehaviour, new()
+    {
+        var box = Obj(name, x, -2.5f);
+        box.AddComponent<Animator>();
+        box.AddComponent<AudioSource>();
+        dynamic fire = box.AddComponent<TBox>();
+        (fire.delay, fire.waitTime, fire.spark) = (1f, 3f, spark);
+        fire.point = Obj(name + "Point", pointX, 0, box).transform;
+        var fireball = Obj(fireballName, tag: "Fireball", prefab: true);
+        fireball.AddComponent<CircleCollider2D>().isTrigger = true;
+        dynamic flight = fireball.AddComponent<TFlight>();
+        (flight.fireballCol, flight.moveSpeed) = (col, 5f);
+        fire.fireball = fireball;
+    }
+
     static void EmptySlot(string name, float x)
     {
         var slot = Obj(name, x, 0.5f, tag: "Empty", layer: Slot);
@@ -168,11 +186,6 @@ public static class SceneBuilder
     {
         var smoke = Effect<DestroySmokeScript>("Smoke", "Smoke");
         var col = Effect<DestroyColScript>("Col");
-        var fireball = Obj("Fireball", tag: "Fireball", prefab: true);
-        fireball.AddComponent<CircleCollider2D>().isTrigger = true;
-        var flight = fireball.AddComponent<FireballRightScript>();
-        flight.fireballCol = Effect<DestroyFireballScript>("FireballCol");
-        flight.moveSpeed = 5;
 
         Trigger(Obj("Ground", 0, -0.5f, tag: "Ground", layer: Ground), 24, 1, false);
         Trigger(Obj("LowGround", 27, -3.5f, tag: "Ground", layer: Ground), 30, 1, false);
@@ -254,29 +267,10 @@ public static class SceneBuilder
         exitScript.clearBox = clearBox;
         exitScript.smoke = smoke;
 
-        var fireBox = Obj("FireballBox", 20, -2.5f);
-        fireBox.AddComponent<Animator>();
-        fireBox.AddComponent<AudioSource>();
-        var fire = fireBox.AddComponent<FireballBoxScript>();
-        fire.delay = 1;
-        fire.waitTime = 3;
-        fire.point = Obj("FirePoint", -1, 0, fireBox).transform;
-        fire.fireball = fireball;
-        fire.spark = Effect<DestroySparkScript>("Spark");
-
-        var fireBox2 = Obj("FireBallBox2", 22, -2.5f);
-        fireBox2.AddComponent<Animator>();
-        fireBox2.AddComponent<AudioSource>();
-        var fire2 = fireBox2.AddComponent<FireBallBoxScript2>();
-        fire2.delay = 1;
-        fire2.waitTime = 3;
-        fire2.point = Obj("FirePoint2", 1, 0, fireBox2).transform;
-        fire2.fireball = Obj("FireballLeft", tag: "Fireball", prefab: true);
-        fire2.fireball.AddComponent<CircleCollider2D>().isTrigger = true;
-        var flight2 = fire2.fireball.AddComponent<FireballLeftScript>();
-        flight2.fireballCol = flight.fireballCol;
-        flight2.moveSpeed = 5;
-        fire2.spark = fire.spark;
+        var fireballCol = Effect<DestroyFireballScript>("FireballCol");
+        var spark = Effect<DestroySparkScript>("Spark");
+        FireballBox<FireballBoxScript, FireballRightScript>("FireballBox", 20, -1, "Fireball", fireballCol, spark);
+        FireballBox<FireBallBoxScript2, FireballLeftScript>("FireBallBox2", 22, 1, "FireballLeft", fireballCol, spark);
 
         var iceBreak = Effect<DestroyParticleScript>("IceBreak").AddComponent<ParticleSystem>();
         var iceBlock = Ice("IceBlock", 0, 0, 2.8f, true);
