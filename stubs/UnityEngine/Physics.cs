@@ -67,13 +67,21 @@ namespace UnityEngine
             {
                 if (!body.isKinematic) body.velocity.y -= 9.81f * body.gravityScale * dt;
                 var own = cols.Where(c => c.gameObject == body.gameObject && !c.isTrigger).ToList();
-                bool Blocked() => !body.isKinematic && own.Any(a => cols.Any(b => !b.isTrigger && b.gameObject != a.gameObject && Overlap(a, b)));
+                // Each solid pair the body overlaps, with the distance between their centres.
+                List<(Collider2D a, Collider2D b, float gap)> Hits() => (from a in own from b in cols
+                    where !b.isTrigger && b.gameObject != a.gameObject && Overlap(a, b)
+                    select (a, b, ((Vector3)(b.center - a.center)).magnitude)).ToList();
+                // A move is stopped by a new overlap, or by one it had that it goes deeper into.
+                bool Blocked(List<(Collider2D a, Collider2D b, float gap)> was) => !body.isKinematic
+                    && Hits().Any(h => !was.Any(w => w.a == h.a && w.b == h.b && w.gap < h.gap));
                 var start = body.transform.position;
+                var hits = Hits();
                 body.transform.position = start + new Vector3(body.velocity.x * dt, 0);
-                if (Blocked()) { body.transform.position = start; body.velocity.x = 0; }
+                if (Blocked(hits)) { body.transform.position = start; body.velocity.x = 0; }
                 start = body.transform.position;
+                hits = Hits();
                 body.transform.position = start + new Vector3(0, body.velocity.y * dt);
-                if (Blocked()) { body.transform.position = start; body.velocity.y = 0; }
+                if (Blocked(hits)) { body.transform.position = start; body.velocity.y = 0; }
             }
             var now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < cols.Count; i++)
