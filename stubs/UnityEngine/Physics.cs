@@ -66,14 +66,15 @@ namespace UnityEngine
             foreach (var body in Host.Live<Rigidbody2D>())
             {
                 if (!body.isKinematic) body.velocity.y -= 9.81f * body.gravityScale * dt;
-                var own = cols.Where(c => c.gameObject == body.gameObject && !c.isTrigger).ToList();
+                // The body's solid colliders; none for a kinematic body, which nothing stops.
+                var own = cols.Where(c => !body.isKinematic && c.gameObject == body.gameObject && !c.isTrigger).ToList();
                 // Each solid pair the body overlaps, with the distance between their centres.
                 List<(Collider2D a, Collider2D b, float gap)> Hits() => (from a in own from b in cols
                     where !b.isTrigger && b.gameObject != a.gameObject && Overlap(a, b)
                     select (a, b, ((Vector3)(b.center - a.center)).magnitude)).ToList();
                 // A move is stopped by a new overlap, or by one it had that it goes deeper into.
-                bool Blocked(List<(Collider2D a, Collider2D b, float gap)> was) => !body.isKinematic
-                    && Hits().Any(h => !was.Any(w => w.a == h.a && w.b == h.b && w.gap < h.gap));
+                bool Blocked(List<(Collider2D a, Collider2D b, float gap)> was) =>
+                    Hits().Any(h => !was.Any(w => w.a == h.a && w.b == h.b && w.gap < h.gap));
                 var start = body.transform.position;
                 var hits = Hits();
                 body.transform.position = start + new Vector3(body.velocity.x * dt, 0);
