@@ -56,10 +56,11 @@ public class ControlButtonScript : MonoBehaviour {
             }
             else
             {
-                // Reached while turning, hammering or on a drop; the sound restarts each such
-                // frame.
+                // Reached while turning, hammering or on a drop; the sound starts here once and
+                // goes on while walking.
                 player.Move(0);
-                source.Play();
+                if (!source.isPlaying)
+                    source.Play();
             }
         }
     }

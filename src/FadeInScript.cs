@@ -15,8 +15,9 @@ public class FadeInScript : MonoBehaviour {
     void OnGUI()
     {
         // At speed 10 a full fade from 1 to 0 takes about 0.1 seconds; Clamp01 keeps alpha within
-        // 0 to 1.
-        alpha += fadeDir * fadeInSpeed * Time.deltaTime;
+        // 0 to 1. OnGUI runs for each GUI event, so alpha moves only on the repaint, once a frame.
+        if (Event.current.type == EventType.Repaint)
+            alpha += fadeDir * fadeInSpeed * Time.deltaTime;
         alpha = Mathf.Clamp01(alpha);
 
         GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);

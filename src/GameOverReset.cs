@@ -14,9 +14,9 @@ public class GameOverReset : MonoBehaviour {
         // entries and the player returns to level 0.
         if (!GameManager.manager.compleatedWorld[GameManager.manager.currentWorld])
         {
-            GameManager.manager.totalWorldsCoin[GameManager.manager.lastWorld] = 0;
-            GameManager.manager.totalLevelCoins[GameManager.manager.lastWorld].levelCoins = new int[20];
-            GameManager.manager.totalLevelCoins[GameManager.manager.lastWorld].comlpeted = new bool[20];
+            GameManager.manager.totalWorldsCoin[GameManager.manager.currentWorld] = 0;
+            GameManager.manager.totalLevelCoins[GameManager.manager.currentWorld].levelCoins = new int[20];
+            GameManager.manager.totalLevelCoins[GameManager.manager.currentWorld].comlpeted = new bool[20];
             GameManager.manager.currentLevel = 0;
             GameManager.manager.gameOver = false;
         }

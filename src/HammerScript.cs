@@ -17,22 +17,17 @@ public class HammerScript : MonoBehaviour {
     {
         if (other.tag == "Box")
         {
-            Instantiate(smoke, other.transform.position, other.transform.rotation);
-            // This destroys whichever "Smoke"-tagged object is found first, which may not be the
-            // one that was just spawned.
-            Destroy(GameObject.FindGameObjectWithTag("Smoke"), 1f);
+            Destroy(Instantiate(smoke, other.transform.position, other.transform.rotation), 1f);
         }
         
         if(other.tag == "Ladder")
         {
-            Instantiate(smoke, other.transform.position, other.transform.rotation);
-            Destroy(GameObject.FindGameObjectWithTag("Smoke"), 1f);
+            Destroy(Instantiate(smoke, other.transform.position, other.transform.rotation), 1f);
         }
          
         if(other.tag == "Empty" && player.objectId != 0)
         {
-            Instantiate(smoke, other.transform.position, other.transform.rotation);
-            Destroy(GameObject.FindGameObjectWithTag("Smoke"), 1f);
+            Destroy(Instantiate(smoke, other.transform.position, other.transform.rotation), 1f);
         }
     }
 }

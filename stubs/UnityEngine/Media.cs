@@ -87,4 +87,13 @@ namespace UnityEngine
         public static int depth;
         public static void DrawTexture(Rect position, Texture image) { }
     }
+
+    // The host calls OnGUI once a frame, as its repaint.
+    public enum EventType { Repaint }
+
+    public class Event
+    {
+        public static Event current = new Event();
+        public EventType type = EventType.Repaint;
+    }
 }
