@@ -56,7 +56,7 @@ public class WorldStarsScript : MonoBehaviour
 
         if(worlds <= GameManager.manager.lastWorld && !GameManager.manager.compleatedWorld[worlds] && GameManager.manager.newGame > 0)
         {
-            GameManager.manager.currentWorld = GameManager.manager.lastWorld;
+            GameManager.manager.currentWorld = worlds;
             GameManager.manager.currentLevel = GameManager.manager.lastLevel;
             // An unfinished world resumes at lastLevel: world index 1 with lastLevel 4 loads
             // "Level2.5".

@@ -102,6 +102,11 @@ public class MenuTests : Fixture
         World(1).WorldSelect();
         Settle();
         Assert.Equal("Worlds1", Scene);
+        Load("WorldsSelect");
+        manager.compleatedWorld[0] = false;
+        World(1).WorldSelect();
+        Settle();
+        Assert.Equal(("Level1.5", 0), (Scene, manager.currentWorld));
     }
 
     [Fact]
