@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Job 17: effects remove themselves on time; the random animator states.
+// Effects remove themselves on time; the random animator states.
 public class EffectTests : Fixture
 {
     [Theory]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 10: fireball boxes and fireballs, falling ice, fish, in the level the host example builds.
+// Fireball boxes and fireballs, falling ice, fish, in the level the host example builds.
 public class HazardTests : Fixture
 {
     [Theory]

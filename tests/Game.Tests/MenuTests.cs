@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 3 (main menu), 4 (world select), 5 (level select), 13 (settings) and 14 (camera).
+// The main menu, world select, level select, settings and the camera.
 public class MenuTests : Fixture
 {
     static MainMenuButtonScript Menu => Find<MainMenuButtonScript>();

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 6 (walk, climb, fall), in the level the host example builds.
+// Walking, climbing and falling, in the level the host example builds.
 public class PlayerTests : Fixture
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Job 2: save and load.
+// Saving and loading.
 public class SaveTests : Fixture
 {
     [Fact]

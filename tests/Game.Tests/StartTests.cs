@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1 (start-up) and 16 (music).
+// Start-up and the music.
 public class StartTests : Fixture
 {
     [Fact]

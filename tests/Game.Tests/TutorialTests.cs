@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 15: the tutorial's prompts and its last stage, and level 1.1's help panel, in the scenes the host
+// The tutorial's prompts and its last stage, and level 1.1's help panel, in the scenes the host
 // example builds.
 public class TutorialTests : Fixture
 {
