@@ -19,7 +19,7 @@ public class FishScript : MonoBehaviour {
     {
         // The circle test runs every frame, so while check still overlaps a wall the direction
         // flips again each frame.
-        onWall = (bool)Physics2D.OverlapCircle(check.position, checkRadius, whatIsWall);
+        onWall = Physics2D.OverlapCircle(check.position, checkRadius, whatIsWall);
 
         if (onWall)
         {
