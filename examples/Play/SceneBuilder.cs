@@ -33,7 +33,7 @@ public static class SceneBuilder
         return g;
     }
 
-    public static BoxCollider2D Trigger(GameObject g, float width, float height, bool isTrigger = true)
+    public static BoxCollider2D BoxCollider(GameObject g, float width, float height, bool isTrigger = true)
     {
         var c = g.AddComponent<BoxCollider2D>();
         c.size = new Vector2(width, height);
@@ -115,7 +115,7 @@ public static class SceneBuilder
     static GameObject Box(string name, float x, float y, bool prefab = false)
     {
         var box = Obj(name, x, y, tag: "Box", layer: CanMove, prefab: prefab);
-        Trigger(box, 1, 1, false);
+        BoxCollider(box, 1, 1, false);
         box.AddComponent<Rigidbody2D>();
         box.AddComponent<SpriteRenderer>();
         return box;
@@ -124,14 +124,14 @@ public static class SceneBuilder
     static GameObject LadderAt(string name, float x, float y, bool prefab = false)
     {
         var ladder = Obj(name, x, y, tag: "Ladder", layer: Ladder, prefab: prefab);
-        Trigger(ladder, 1, 4);
+        BoxCollider(ladder, 1, 4);
         return ladder;
     }
 
     static GameObject Ice(string name, float x, float y, float height, bool prefab = false)
     {
         var ice = Obj(name, x, y, tag: "Ice", prefab: prefab);
-        Trigger(ice, 1, height);
+        BoxCollider(ice, 1, height);
         ice.AddComponent<Rigidbody2D>().isKinematic = true;
         return ice;
     }
@@ -157,7 +157,7 @@ public static class SceneBuilder
     static void EmptySlot(string name, float x)
     {
         var slot = Obj(name, x, 0.5f, tag: "Empty", layer: Slot);
-        Trigger(slot, 0.2f, 0.2f);
+        BoxCollider(slot, 0.2f, 0.2f);
         slot.AddComponent<SpriteRenderer>();
         slot.AddComponent<Animation>();
     }
@@ -187,11 +187,11 @@ public static class SceneBuilder
         var smoke = Effect<DestroySmokeScript>("Smoke", "Smoke");
         var col = Effect<DestroyColScript>("Col");
 
-        Trigger(Obj("Ground", 0, -0.5f, tag: "Ground", layer: Ground), 24, 1, false);
-        Trigger(Obj("LowGround", 27, -3.5f, tag: "Ground", layer: Ground), 30, 1, false);
-        Trigger(Obj("LeftWall", -12.5f, 2, tag: "Wall", layer: CanNotMove), 1, 6, false);
-        Trigger(Obj("Cliff", 11, -2, tag: "Wall", layer: CanNotMove), 2, 2, false);
-        Trigger(Obj("RightWall", 42.5f, -1, tag: "Wall", layer: CanNotMove), 1, 6, false);
+        BoxCollider(Obj("Ground", 0, -0.5f, tag: "Ground", layer: Ground), 24, 1, false);
+        BoxCollider(Obj("LowGround", 27, -3.5f, tag: "Ground", layer: Ground), 30, 1, false);
+        BoxCollider(Obj("LeftWall", -12.5f, 2, tag: "Wall", layer: CanNotMove), 1, 6, false);
+        BoxCollider(Obj("Cliff", 11, -2, tag: "Wall", layer: CanNotMove), 2, 2, false);
+        BoxCollider(Obj("RightWall", 42.5f, -1, tag: "Wall", layer: CanNotMove), 1, 6, false);
         Box("Box", 3, 0.5f);
         EmptySlot("BoxSlot", 3);
         EmptySlot("FreeSlot", 6);
@@ -221,13 +221,13 @@ public static class SceneBuilder
         move.hammerSound = new AudioClip();
         move.completeBox = new AudioClip();
         var hammer = Obj("Hammer", 0.6f, 0, player, "Hammer", active: false);
-        Trigger(hammer, 0.4f, 0.4f);
+        BoxCollider(hammer, 0.4f, 0.4f);
         hammer.AddComponent<HammerScript>().smoke = smoke;
         var build = hammer.AddComponent<HammerScript2>();
         build.box = Box("BoxPrefab", 0, 0, true);
         build.Ladder = LadderAt("LadderPrefab", 0, 0, true);
         var check = Obj("EmptyCheck", 0.8f, 0, player);
-        Trigger(check, 0.6f, 0.6f);
+        BoxCollider(check, 0.6f, 0.6f);
         var empty = check.AddComponent<EmptyCheckScript>();
         empty.boxSelect = new Sprite();
         empty.emptySelect = new Sprite();
@@ -260,7 +260,7 @@ public static class SceneBuilder
         clearBox.AddComponent<Animator>();
         clearBox.AddComponent<ClearStageScript>();
         var exit = Obj("Exit", -9, 1, tag: "Exit");
-        Trigger(exit, 1, 2);
+        BoxCollider(exit, 1, 2);
         exit.AddComponent<AudioSource>();
         exit.AddComponent<Animator>();
         var exitScript = exit.AddComponent<ExitScript>();
@@ -276,16 +276,16 @@ public static class SceneBuilder
         var iceBlock = Ice("IceBlock", 0, 0, 2.8f, true);
         iceBlock.AddComponent<IceBlockScript>().iceBreak = iceBreak;
         var icePoint = Obj("IcePoint", 27, -1.5f);
-        Trigger(icePoint, 1, 1);
+        BoxCollider(icePoint, 1, 1);
         icePoint.AddComponent<IcePointScript>().iceBlock = iceBlock;
         Object.Instantiate(iceBlock, icePoint.transform.position, Quaternion.identity);
-        Trigger(Obj("IceFloor", 27, -3.5f, tag: "Wall", layer: Ground), 2, 1, false);
+        BoxCollider(Obj("IceFloor", 27, -3.5f, tag: "Wall", layer: Ground), 2, 1, false);
         var hanging = Ice("HangingIce", 32, 0, 1);
-        Trigger(Obj("IceTrigger", -2, -2.5f, hanging), 1, 1).gameObject.AddComponent<IceBlock2Script>();
+        BoxCollider(Obj("IceTrigger", -2, -2.5f, hanging), 1, 1).gameObject.AddComponent<IceBlock2Script>();
         var iceBox = Box("IceBox", 32, -2.5f);
         iceBox.AddComponent<Animator>();
         var breaker = Obj("Break", 0, 0.5f, iceBox);
-        Trigger(breaker, 1, 0.2f);
+        BoxCollider(breaker, 1, 0.2f);
         breaker.AddComponent<IceDestroyScript>().box = iceBox;
 
         var fish = Obj("Fish", 38, -1).AddComponent<FishScript>();
@@ -293,7 +293,7 @@ public static class SceneBuilder
         fish.whatIsWall = 1 << CanNotMove;
         fish.moveSpeed = 2;
         fish.moveRight = true;
-        Trigger(Obj("FishWall", 34, -1, tag: "Wall", layer: CanNotMove), 1, 1, false);
+        BoxCollider(Obj("FishWall", 34, -1, tag: "Wall", layer: CanNotMove), 1, 1, false);
 
         // The tutorial's menu is TutorialButtonScript, with the same panels but no control panel field.
         dynamic menu = name == "TutorialLevel" ? Obj("Menu").AddComponent<TutorialButtonScript>() : Obj("Menu").AddComponent<InGameMenuScript>();
@@ -321,7 +321,7 @@ public static class SceneBuilder
         follow.player = player.transform;
         follow.margin = new Vector2(2, 2);
         follow.smoothing = new Vector2(5, 5);
-        follow.border = Trigger(Obj("Border", 5, 5), 80, 40);
+        follow.border = BoxCollider(Obj("Border", 5, 5), 80, 40);
         var zoom = camera.AddComponent<CameraSelectScript>();
         zoom.zoom1 = Obj("Zoom1", parent: zoomPanel).AddComponent<Image>();
         zoom.zoom2 = Obj("Zoom2", parent: zoomPanel).AddComponent<Image>();
@@ -363,8 +363,8 @@ public static class SceneBuilder
         tutorial.Count.AddComponent<countScript>();
         tutorial.tutorialArrow = Obj("Arrow", active: false);
         tutorial.trigger1 = GameObject.Find("BoxSlot");
-        Trigger(Obj("Trigger2", 3, 0.5f), 1, 1).gameObject.AddComponent<Trigger2Script>();
-        Trigger(Obj("Trigger3", 6, 0.5f), 1, 1).gameObject.AddComponent<Trigger3Script>();
-        Trigger(Obj("Trigger4", 9, 0.5f), 1, 1).gameObject.AddComponent<Trigger4Script>();
+        BoxCollider(Obj("Trigger2", 3, 0.5f), 1, 1).gameObject.AddComponent<Trigger2Script>();
+        BoxCollider(Obj("Trigger3", 6, 0.5f), 1, 1).gameObject.AddComponent<Trigger3Script>();
+        BoxCollider(Obj("Trigger4", 9, 0.5f), 1, 1).gameObject.AddComponent<Trigger4Script>();
     }
 }
