@@ -215,7 +215,7 @@ public class MenuTests : Fixture
 
         Place(Player, 100, 0.5f);
         Host.Run(3);
-        float halfWidth = 16 * 1920 / 1080f;
+        float halfWidth = 16f * Screen.width / Screen.height;
         Assert.Equal(45 - halfWidth, camera.position.x, 3);
     }
 }
