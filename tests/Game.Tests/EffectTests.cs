@@ -37,15 +37,15 @@ public class EffectTests : Fixture
     public void The_random_states_pick_among_two_and_three_animations()
     {
         var animator = Add<Animator>();
-        var seen = (new HashSet<int>(), new HashSet<int>());
+        var (random, randomDie) = (new HashSet<int>(), new HashSet<int>());
         for (int i = 0; i < 200; i++)
         {
             new RandomAnim().OnStateEnter(animator, new AnimatorStateInfo(), 0);
             new RandomCharDie().OnStateEnter(animator, new AnimatorStateInfo(), 0);
-            seen.Item1.Add(animator.GetInteger("Random"));
-            seen.Item2.Add(animator.GetInteger("RandomDie"));
+            random.Add(animator.GetInteger("Random"));
+            randomDie.Add(animator.GetInteger("RandomDie"));
         }
-        Assert.Equal(new[] { 0, 1 }, new SortedSet<int>(seen.Item1));
-        Assert.Equal(new[] { 0, 1, 2 }, new SortedSet<int>(seen.Item2));
+        Assert.Equal(new[] { 0, 1 }, new SortedSet<int>(random));
+        Assert.Equal(new[] { 0, 1, 2 }, new SortedSet<int>(randomDie));
     }
 }
